@@ -1,0 +1,47 @@
+using System;
+using Minonex.ADInterfaces;
+
+namespace Minonex.WVH
+{
+	//Exceptions added for organizatoion specific errors
+	[Serializable]
+	public class OrgAlreadyExistsException : ADException
+	{
+		/// <summary>
+		/// The parameter is named site but stands for the organization name. It is the only item
+		/// passed to the message.
+		/// </summary>
+		public OrgAlreadyExistsException(string site) 
+			: base(message, description, site) {}
+
+		/// <summary>
+		/// Keeps the underlying failure as the inner exception.
+		/// </summary>
+		public OrgAlreadyExistsException(string site, Exception innerException)
+			: base(innerException, message, description, site) {}
+
+		public static readonly string message =  SDPException._("MSGID_897");
+		public static readonly string description = "";
+	}
+
+	/// <summary>
+	/// Derives from ADException, like OrgAlreadyExistsException, so both are caught by an
+	/// ADException handler.
+	/// </summary>
+	[Serializable]
+	public class OrgDoesNotExistException : ADException
+	{
+		/// <summary>
+		/// Raised when the named organization cannot be found. The name passes through unchanged.
+		/// </summary>
+		public OrgDoesNotExistException(string site) 
+			: base(message, description, site) {}
+
+		public OrgDoesNotExistException(string site, Exception innerException)
+			: base(innerException, message, description, site) {}
+
+		public static readonly string message = SDPException._("MSGID_863");
+		public static readonly string description = "";
+	}
+
+}
