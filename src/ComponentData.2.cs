@@ -25,10 +25,14 @@ namespace Minonex.WVH
 		}
 
 		/// <summary>
-		/// Chains to a one-argument constructor, which only the partial part of this class can
-		/// supply, so the component list's starting value is set there.
+		/// Chains to the one-argument constructor below, which sets the component list's
+		/// starting value: an empty array.
 		/// </summary>
 		public VirtualServiceInfo() : this(new VirtualServiceData())
+		{
+		}
+
+		public VirtualServiceInfo(VirtualServiceData data) : this(data, new VirtualServiceComponentData[0])
 		{
 		}
 
@@ -388,10 +392,13 @@ namespace Minonex.WVH
 		{
 		}
 		/// <summary>
-		/// Chains to a one-argument constructor, which only the partial part of this class can
-		/// supply.
+		/// Chains to the one-argument constructor below: no components and no quotas.
 		/// </summary>
 		public ResellerServiceInfo() : this(new ResellerServiceData())
+		{
+		}
+
+		public ResellerServiceInfo(ResellerServiceData data) : this(data, new ResellerServiceComponentData[0])
 		{
 		}
 		

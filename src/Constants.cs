@@ -77,11 +77,11 @@ namespace Minonex.WVH
 				// The first matching subkey in enumeration order decides the mode if both are
 				// present.
 				foreach (String name in subKeyNames) {
-					if (name == WWP_REGISTRY_STR) {
+					if (String.Compare(name, WWP_REGISTRY_STR, true) == 0) {
 						_APPMODE = _APPLIANCE_MODE;
 						return _APPMODE;
 					} 
-					else if (name == UNIFY_REGISTRY_STR) {
+					else if (String.Compare(name, UNIFY_REGISTRY_STR, true) == 0) {
 						_APPMODE = _UNIFY_MODE;
 						return _APPMODE;
 					}

@@ -1,6 +1,4 @@
 using System;
-using Minonex.ADInterfaces;
-using Minonex.ADInterfaces.Configuration;
 using System.Net;
 
 namespace Minonex.WVH

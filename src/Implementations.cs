@@ -94,6 +94,10 @@ namespace Minonex.WVH
 			/// collide with it when combined.
 			/// </summary>
 			ValidateOnly = 32,
+			/// <summary>
+			/// The action bits above the modes, masked out to get the mode alone.
+			/// </summary>
+			Actions = ValidateOnly,
 		}
 		#endregion
 

@@ -137,7 +137,7 @@ namespace Minonex.WVH
 
         public override string getTableName()
         {
-            return MonitorTypeData.TABLE_NAME;
+            return MonitorInstanceData.TABLE_NAME;
         }
     }
 
@@ -218,12 +218,12 @@ namespace Minonex.WVH
 
         public override string getPrimaryKey()
         {
-            return MonitorInstanceData.PRIMARY_KEY;
+            return MonitorLogData.PRIMARY_KEY;
         }
 
         public override string getTableName()
         {
-            return MonitorTypeData.TABLE_NAME;
+            return MonitorLogData.TABLE_NAME;
         }
     }
 

@@ -1,5 +1,4 @@
 using System;
-using Minonex.ADInterfaces;
 
 namespace Minonex.WVH
 {

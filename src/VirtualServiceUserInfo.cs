@@ -19,9 +19,11 @@ namespace Minonex.WVH
 		}
 
 		/// <summary>
-		/// Calls a one-argument constructor that is not declared in this file.
+		/// Calls the one-argument constructor below, which gives an empty component array.
 		/// </summary>
 		public VirtualServiceUserInfo() : this(new VirtualServiceUserData()) {}
+
+		public VirtualServiceUserInfo(VirtualServiceUserData data) : this(data, new VirtualServiceComponentUserData[0]) {}
 
 
 
