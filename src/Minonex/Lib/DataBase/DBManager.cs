@@ -94,7 +94,7 @@ namespace Minonex.Lib.DataBase
 
 			public static implicit operator SearchString(object[] pairs)
 			{
-				return new SearchString(pairs);
+				return (pairs == null) ? null : new SearchString(pairs);
 			}
 
 			public override string ToString()
