@@ -12,7 +12,7 @@ public interface IWebConfig
 	[ISPModifiable, MaxLimit(100), ParentLimited, Quota("disk", units = 1024)]
 	int Disk { get; set; }
 
-	[UserModifiable, OULimited, Default(5)]
+	[UserModifiable, OULimited, Default(5), MaxLimit(50)]
 	int Mailboxes { get; set; }
 
 	[Optional, UserModifiable, Quota("traffic", "traffic-group")]

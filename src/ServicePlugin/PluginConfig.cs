@@ -241,12 +241,10 @@ namespace Minonex.WVH.ServicePlugin
 								
 							} else if (!prop.missingOK)
 								throw new ConfigItemMissingException(name);
-							foreach (LimitAttribute l in prop.limits) { 
-								// This checks the raw map value, not the converted one; a missing
-								// optional value with a limit would pass null to CheckLimit.
-								CheckLimit(l.limit, name, l.max, map[name],false);
-							}
 							if (map[name] != null) {
+								foreach (LimitAttribute l in prop.limits) { 
+									CheckLimit(l.limit, name, l.max, map[name],false);
+								}
 								SetInheritedLimit(name, prop.parentLimit, map, prop.info);
 							}
 						}
