@@ -201,6 +201,7 @@ namespace Minonex.WVH
 	{
 		public ServiceComponentKey() { }
 		public ServiceComponentKey(int id) : base(id) { }
+		public ServiceComponentKey(Key key) : base(key) { }
 		/// <summary>
 		/// ServiceID is compared as a string value inside the where clause.
 		/// </summary>

@@ -152,6 +152,7 @@ namespace Minonex.WVH
 	{
 		public VirtualServiceComponentUserKey() { }
 		public VirtualServiceComponentUserKey(int id) : base(id) { }
+		public VirtualServiceComponentUserKey(Key key) : base(key) { }
 		/// <summary>
 		/// Finds the record by the user and virtual service component pair.
 		/// </summary>
