@@ -145,9 +145,11 @@ public class DatabaseTests
 		ServiceComponentData component = new ServiceComponentData();
 		component.Name = "vhost";
 		component.ServiceID = new ServiceKey("web", "2.0");
-		component.insert(dbm);
+		component.insertQ(dbm);
+		dbm.ProcessQueue();
 
 		Assert.Equal(serviceID, component.ServiceID.ID);
+		Assert.Equal(1, component.ServiceComponentID.ID);
 		IDbCommand command = connection.CreateCommand();
 		command.CommandText = "SELECT ServiceID FROM Minonex_WVH_Configuration.dbo.ServiceComponentType";
 		IDataReader rdr = command.ExecuteReader();
@@ -220,5 +222,10 @@ public class DatabaseTests
 		dbm.ProcessQueue();
 		Assert.Equal(2, ((ServiceData[])select.result["web"]).Length);
 		Assert.Single((ServiceData[])select.result["mail"]);
+
+		select = new PivotDataSelect(ServiceData.TABLE_NAME, null, typeof(ServiceData), "Version");
+		dbm.QueueRequests(select);
+		dbm.ProcessQueue();
+		Assert.Equal(2, ((ServiceData[])select.result["1.0"]).Length);
 	}
 }

@@ -148,7 +148,7 @@ namespace Minonex.Lib.DataBase
 
 			protected string Where(SearchString where)
 			{
-				object[] pairs = where.pairs;
+				object[] pairs = (where == null) ? new object[0] : where.pairs;
 				if (pairs.Length == 0) {
 					return "";
 				}
