@@ -554,14 +554,14 @@ namespace Minonex.WVH
 		/// The first argument is matched against ResellerServiceID even though its name says
 		/// virtual service.
 		/// </summary>
-		public ResellerServiceComponentKey(int virtualServiceID, int serviceComponentInstanceID)
+		public ResellerServiceComponentKey(int virtualServiceID, int serviceComponentID)
 		{
 			string [] whereClause = 
 				{
 					ResellerServiceData.PRIMARY_KEY,
 					virtualServiceID.ToString(),
-					ServiceComponentInstanceData.PRIMARY_KEY,
-					serviceComponentInstanceID.ToString()
+					ServiceComponentData.PRIMARY_KEY,
+					serviceComponentID.ToString()
 				};
 
 			base.whereClause = whereClause;

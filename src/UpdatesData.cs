@@ -104,6 +104,7 @@ namespace Minonex.WVH
 				updatesArray[i].Prereq_ProductVersion = dataInfo.Prereq_ProductVersion;
 				updatesArray[i].ShortDescription = dataInfo.ShortDescription;
 				updatesArray[i].LongDescription = dataInfo.LongDescription;
+				updatesArray[i].LongDescriptionType = dataInfo.LongDescriptionType;
 				updatesArray[i].InstallTime = dataInfo.InstallTime;
 				updatesArray[i].DownloadSize = dataInfo.DownloadSize;
 				updatesArray[i].URLToDownload  = dataInfo.URLToDownload;

@@ -183,6 +183,20 @@ public class DatabaseTests
 	}
 
 	[Fact]
+	public void MonitorKeysResolveThroughTheirOwnTables()
+	{
+		Run("CREATE TABLE Minonex_WVH_Configuration.dbo.MonitorInstance (MonitorInstanceID int PRIMARY KEY, MonitorTypeID int)");
+		Run("CREATE TABLE Minonex_WVH_Configuration.dbo.MonitorLog (MonitorLogID int PRIMARY KEY, MonitorInstanceID int)");
+		Run("INSERT INTO Minonex_WVH_Configuration.dbo.MonitorInstance (MonitorInstanceID, MonitorTypeID) VALUES (3, 1)");
+		Run("INSERT INTO Minonex_WVH_Configuration.dbo.MonitorLog (MonitorLogID, MonitorInstanceID) VALUES (8, 3)");
+		MonitorInstanceKey instance = new MonitorInstanceKey(new MonitorLogKey(8));
+
+		dbm.QueueRequests(new KeyResolveSelect(instance, true));
+		dbm.ProcessQueue();
+		Assert.Equal(3, instance.ID);
+	}
+
+	[Fact]
 	public void SelectSkipsTheOffsetRows()
 	{
 		Service("a", "1").insert(dbm);
