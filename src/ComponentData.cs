@@ -121,9 +121,9 @@ namespace Minonex.WVH
 		/// the order is stable and alphabetical among ready items. Each pass places the first ready
 		/// name, then starts over. A trailing "?" on a dependency is stripped, and a dependency not
 		/// present in data is ignored. Example: A depends on B, B has no dependencies. The first
-		/// pass places B at 0, the second places A at 1, giving [B, A]. A dependency cycle never
-		/// lets the count grow, so the loop never ends. Duplicate names collapse into one entry and
-		/// leave slots unset.
+		/// pass places B at 0, the second places A at 1, giving [B, A]. A dependency cycle leaves a
+		/// pass with no ready name, which throws InternalErrorException. Duplicate names collapse
+		/// into one entry and leave slots unset.
 		/// </summary>
 		public static Array DependencySort(IDepComparable[] data, object[] vals, Type type) 
 		{
@@ -144,6 +144,7 @@ namespace Minonex.WVH
 			int n	 = 0;
 			while(sorted.Count != indices.Count) 
 			{
+				int placed = n;
 				foreach(string name in names) 
 				{
 					if(!sorted.ContainsKey(name)) 
@@ -171,6 +172,10 @@ namespace Minonex.WVH
 							break;
 						}
 					}
+				}
+				if(n == placed)
+				{
+					throw new InternalErrorException("DependencySort: the dependencies form a cycle");
 				}
 			}
 

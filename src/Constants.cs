@@ -70,9 +70,13 @@ namespace Minonex.WVH
 					return _APPMODE;
 				}
 
-				// Requires the product root key to exist under HKEY_LOCAL_MACHINE.
+				// A missing product root key under HKEY_LOCAL_MACHINE counts as no product subkey.
 				RegistryKey minonexMain = Registry.LocalMachine.OpenSubKey( ENSIMKEY );
-				String[] subKeyNames = minonexMain.GetSubKeyNames();
+				String[] subKeyNames = new String[0];
+				if (minonexMain != null) {
+					subKeyNames = minonexMain.GetSubKeyNames();
+					minonexMain.Close();
+				}
 
 				// The first matching subkey in enumeration order decides the mode if both are
 				// present.

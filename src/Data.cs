@@ -158,11 +158,19 @@ namespace Minonex.WVH {
 			foreach(EXMLNode node in properties)
 			{
 				// Each property node maps to a field through its "name" attribute. Names that
-				// match no field are ignored.
+				// match no field are ignored. The text is first turned into the field's type: a
+				// bool from "1"/"0", as ToHashtable writes it, or "True"/"False", and a key from its
+				// integer ID.
 				FieldInfo f = ours.GetField(node.GetAttribute("name"));			
 				if (f != null)
 				{
-					SetField(f, node.Text);
+					object v = node.Text;
+					if (f.FieldType == typeof(bool)) {
+						v = node.Text == "1" || String.Compare(node.Text, Boolean.TrueString, true) == 0;
+					} else if (f.FieldType.IsPrimitive || f.FieldType.IsSubclassOf(typeof(Key))) {
+						v = Convert.ChangeType(node.Text, f.FieldType.IsPrimitive ? f.FieldType : typeof(int), System.Globalization.CultureInfo.InvariantCulture);
+					}
+					SetField(f, v);
 				}			
 			}
 		}
@@ -759,6 +767,9 @@ namespace Minonex.WVH {
 			for (int i = 0; i < max; i += 2) {
 				string k = (string)whereClause[i];
 				if (k == field) {
+					// The clause may be the string[] that the WhereClause setter or a key's
+					// constructor stores, which takes no other value, so it is copied first.
+					whereClause = new ArrayList(whereClause).ToArray();
 					whereClause[i + 1] = val;
 					return;
 				}

@@ -32,11 +32,16 @@ public class DataTests
 	[Fact]
 	public void PopulateFromAnXmlReply()
 	{
-		EXMLNode root = new EXMLNode("<user><property name=\"UserName\">bob</property>"
+		EXMLNode root = new EXMLNode("<user><property name=\"UserName\">bob</property><property name=\"UserID\">7</property>"
+			+ "<property name=\"IsAdmin\">1</property><property name=\"Enabled\">True</property><property name=\"Role\">2</property>"
 			+ "<property name=\"FullName\">Bob Smith</property><property name=\"Nothing\">x</property><other name=\"Email\">e</other></user>");
 
 		UserData user = new UserData(root);
 		Assert.Equal("bob", user.UserName);
+		Assert.Equal(7, user.UserID.ID);
+		Assert.True(user.IsAdmin);
+		Assert.True(user.Enabled);
+		Assert.Equal(2, user.Role);
 		Assert.Equal("Bob Smith", user.FullName);
 		Assert.Null(user.Email);
 	}
@@ -94,10 +99,12 @@ public class DataTests
 		Assert.Equal(new object[] { "Name", "vhost", "Version", "2.0", "ServiceID", "3", "Status", "1" }, byName.WhereClause);
 
 		ServiceKey key = new ServiceKey();
-		key.WhereClause = new object[] { "ServiceID", 12 };
+		key.WhereClause = new object[] { "ServiceID", 11 };
+		key.Constrain("ServiceID", 12);
 		Assert.True(key.isIDSet());
 		Assert.Equal(12, key.ID);
 		Assert.Equal(12, key.GetSql());
+		Assert.Equal(new object[] { "ResellerServiceID", "4", "ServiceComponentID", "9" }, new ResellerServiceComponentKey(4, 9).WhereClause);
 		Assert.Equal("[Name:web, Version:1.0]", new ServiceKey("web", "1.0").ToString());
 	}
 
@@ -128,6 +135,21 @@ public class DataTests
 		object[] names = { "web", "mail", "dns" };
 
 		Assert.Equal(new string[] { "dns", "web", "mail" }, ServiceComponentData.DependencySort(data, names, typeof(string)));
+		ServiceComponentData[] cycle = { Component("web", "dns"), Component("mail", "web"), Component("dns", "mail") };
+		Assert.Throws<InternalErrorException>(() => ServiceComponentData.DependencySort(cycle, names, typeof(string)));
+	}
+
+	[Fact]
+	public void UpdatesAreCopiedFromTheirDescriptions()
+	{
+		UpdatesDataDesc desc = new UpdatesDataDesc();
+		desc.UpdateID = 3;
+		desc.LongDescription = "<p>Fixes</p>";
+		desc.LongDescriptionType = "html";
+
+		UpdatesData update = UpdatesData.ConvertToUpdatesData(new object[] { desc })[0];
+		Assert.Equal(3, update.UpdateID);
+		Assert.Equal("html", update.LongDescriptionType);
 	}
 
 	VirtualServiceComponentUserData UserComponent(string name)
