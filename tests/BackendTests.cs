@@ -38,6 +38,19 @@ public class BackendTests
 		TriggerResponse result = triggers.invokeAsynch(backup, this, new TriggerEventArgs());
 		result.WaitUntilReady();
 		Assert.Equal("sent", result.ToString());
+
+		// A delegate that unsubscribes itself leaves the next one to run; one that throws makes
+		// the response ready with the error.
+		TriggerEvent restore = new TriggerEvent("restore-done");
+		triggers.subscribe(restore, "once", (source, args, response) => triggers.unsubscribe(restore, "once"));
+		triggers.subscribe(restore, "check", (source, args, response) => { throw new InvalidOperationException("disk full"); });
+		result = triggers.invokeAsynch(restore, this, new TriggerEventArgs());
+		System.Threading.Thread waiter = new System.Threading.Thread(result.WaitUntilReady);
+		waiter.IsBackground = true;
+		waiter.Start();
+		Assert.True(waiter.Join(5000));
+		Assert.True(result.ErrorOccurred);
+		Assert.Equal("Error occurred: disk full", result.ToString());
 	}
 
 	[Fact]

@@ -133,7 +133,7 @@ namespace Minonex.Lib.Backend {
 			
 
 		/// <summary>
-		/// Throws if the response is ready with no error and Output was never set.
+		/// A ready response with no error and no Output gives an empty string.
 		/// </summary>
 		public override string ToString()
 		{
@@ -144,7 +144,7 @@ namespace Minonex.Lib.Backend {
 			if(errorOccurred)
 				return "Error occurred: " + ErrorMsg;
 			else
-				return output.ToString();
+				return Convert.ToString(output);
 		}
 	}
 	
@@ -172,6 +172,7 @@ namespace Minonex.Lib.Backend {
 	public class TriggerManager : ITriggerManager
 	{
 		static TriggerManager instance = null;
+		static readonly object instanceLock = new object();
 		IDictionary triggerMap;
 		
 		private TriggerManager()
@@ -180,13 +181,15 @@ namespace Minonex.Lib.Backend {
 		}
 
 		/// <summary>
-		/// Lazy creation without a lock: two threads calling this at the same moment can each build
-		/// a separate manager.
+		/// Lazy creation under a lock, so threads calling this at the same moment share one manager.
 		/// </summary>
 		public static ITriggerManager getInstance()
 		{
-			if (instance == null)
-				instance = new TriggerManager();
+			lock (instanceLock)
+			{
+				if (instance == null)
+					instance = new TriggerManager();
+			}
 			return instance;
 		}
 
@@ -233,15 +236,15 @@ namespace Minonex.Lib.Backend {
 			TriggerResponse res=new TriggerResponse();
 			
 			// Delegates run in the ListDictionary's insertion order, and all of them write to the
-			// same response.
-			foreach(TriggerDelegate triggerDelegate in ((IDictionary)triggerMap[triggerEvent]).Values)
+			// same response. They run from a copy, so a delegate may subscribe or unsubscribe.
+			foreach(TriggerDelegate triggerDelegate in new ArrayList(((IDictionary)triggerMap[triggerEvent]).Values))
 				triggerDelegate(source,args,res);
 			return res;
 		}
 
 		/// <summary>
-		/// The response starts not ready; only a delegate that sets IsReady lets WaitUntilReady
-		/// return, since the worker never sets it.
+		/// The response starts not ready; a delegate may set IsReady, and the worker sets it once
+		/// every delegate has run or one has thrown.
 		/// </summary>
 		public TriggerResponse invokeAsynch(TriggerEvent triggerEvent, object source, TriggerEventArgs args)
 		{
@@ -251,9 +254,9 @@ namespace Minonex.Lib.Backend {
 			TriggerResponse res=new TriggerResponse(false);
 
 
-			// The worker receives the live Values collection, so a subscribe or unsubscribe during
-			// the run can break its enumeration.
-			TriggerWorker work = new TriggerWorker(((IDictionary)triggerMap[triggerEvent]).Values,source,args,res);
+			// The worker receives a copy of the delegates, so a subscribe or unsubscribe during the
+			// run leaves its enumeration intact.
+			TriggerWorker work = new TriggerWorker(new ArrayList(((IDictionary)triggerMap[triggerEvent]).Values),source,args,res);
 			Thread t = new Thread(new ThreadStart(work.doIt));
 			// TriggerEvent does not override ToString, so every thread gets the type name rather
 			// than the event name.
@@ -282,13 +285,25 @@ namespace Minonex.Lib.Backend {
 		}
 		
 		/// <summary>
-		/// An exception thrown by a delegate ends this thread and is not recorded in the response.
+		/// An exception thrown by a delegate skips the rest and is recorded in the response, which
+		/// is then marked ready.
 		/// </summary>
 		public void doIt()
 		{
-			foreach(TriggerDelegate triggerDelegate in triggerDelegates)
-				triggerDelegate(source,args,response);
-			
+			try
+			{
+				foreach(TriggerDelegate triggerDelegate in triggerDelegates)
+					triggerDelegate(source,args,response);
+			}
+			catch (Exception e)
+			{
+				response.ErrorMsg = e.Message;
+				response.ErrorOccurred = true;
+			}
+			finally
+			{
+				response.IsReady = true;
+			}
 		}
 	}
 	
