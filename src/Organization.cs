@@ -7,17 +7,16 @@ namespace Minonex.WVH
 	public class OrgAlreadyExistsException : ADException
 	{
 		/// <summary>
-		/// The parameter is named site but stands for the organization name. It is the only item
-		/// passed to the message.
+		/// The organization name is the only item passed to the message.
 		/// </summary>
-		public OrgAlreadyExistsException(string site) 
-			: base(message, description, site) {}
+		public OrgAlreadyExistsException(string orgName) 
+			: base(message, description, orgName) {}
 
 		/// <summary>
 		/// Keeps the underlying failure as the inner exception.
 		/// </summary>
-		public OrgAlreadyExistsException(string site, Exception innerException)
-			: base(innerException, message, description, site) {}
+		public OrgAlreadyExistsException(string orgName, Exception innerException)
+			: base(innerException, message, description, orgName) {}
 
 		public static readonly string message =  SDPException._("MSGID_897");
 		public static readonly string description = "";
@@ -33,11 +32,11 @@ namespace Minonex.WVH
 		/// <summary>
 		/// Raised when the named organization cannot be found. The name passes through unchanged.
 		/// </summary>
-		public OrgDoesNotExistException(string site) 
-			: base(message, description, site) {}
+		public OrgDoesNotExistException(string orgName) 
+			: base(message, description, orgName) {}
 
-		public OrgDoesNotExistException(string site, Exception innerException)
-			: base(innerException, message, description, site) {}
+		public OrgDoesNotExistException(string orgName, Exception innerException)
+			: base(innerException, message, description, orgName) {}
 
 		public static readonly string message = SDPException._("MSGID_863");
 		public static readonly string description = "";

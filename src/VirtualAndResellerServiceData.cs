@@ -550,16 +550,12 @@ namespace Minonex.WVH
 		public ResellerServiceComponentKey(Key subKey) : base (subKey)
 		{
 		}
-		/// <summary>
-		/// The first argument is matched against ResellerServiceID even though its name says
-		/// virtual service.
-		/// </summary>
-		public ResellerServiceComponentKey(int virtualServiceID, int serviceComponentID)
+		public ResellerServiceComponentKey(int resellerServiceID, int serviceComponentID)
 		{
 			string [] whereClause = 
 				{
 					ResellerServiceData.PRIMARY_KEY,
-					virtualServiceID.ToString(),
+					resellerServiceID.ToString(),
 					ServiceComponentData.PRIMARY_KEY,
 					serviceComponentID.ToString()
 				};
