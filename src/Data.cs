@@ -520,7 +520,6 @@ namespace Minonex.WVH {
 			int rid = (int)id;
 
 			if (rdr.Read()) {
-				int rid2 = rdr.GetInt32(0);
 				throw new KeyAmbiguousException(key);
 			}
 
@@ -724,8 +723,7 @@ namespace Minonex.WVH {
 							strings[i] = strings[i].ToString();
 						}
 					}
-					Array tmp = strings.ToArray(typeof(string));
-					whereClause = (string[])tmp;
+					whereClause = (string[])strings.ToArray(typeof(string));
 				}
 			}
 		}

@@ -765,11 +765,11 @@ namespace Minonex.WVH
 			SitePlan = new SitePlanData();
 		}
 		
-		public SitePlanInfo(SitePlanData data) : base((PlanDefData) data)
+		public SitePlanInfo(SitePlanData data) : base(data)
 		{
 		}
 
-		public SitePlanInfo(SitePlanData data, ServicePlanConfigInfo[] services) : base((PlanDefData) data, services)
+		public SitePlanInfo(SitePlanData data, ServicePlanConfigInfo[] services) : base(data, services)
 		{
 		}
 	}

@@ -143,7 +143,7 @@ namespace Minonex.WVH
                     // MoveNext.
                     if (index == -1) throw new InvalidOperationException("Use MoveNext before calling Current");
 
-                    if (index < m_Items.Count) return (ServiceComponentID) m_Items[index];
+                    if (index < m_Items.Count) return m_Items[index];
 
                     return null;
                 }

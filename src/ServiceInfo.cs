@@ -93,8 +93,7 @@ namespace Minonex.WVH
 			{
 				groupList.Add(new QuotaGroupDetails(qgd));
 			}
-			ServiceInfo si = new ServiceInfo(sd, (ServiceComponentData[])compList.ToArray(typeof(ServiceComponentData)),(QuotaGroupDetails[])groupList.ToArray(typeof(QuotaGroupDetails)));
-			return si;
+			return new ServiceInfo(sd, (ServiceComponentData[])compList.ToArray(typeof(ServiceComponentData)),(QuotaGroupDetails[])groupList.ToArray(typeof(QuotaGroupDetails)));
 
 		}
 	}

@@ -88,8 +88,7 @@ namespace Minonex.WVH
 			}
 			// ArrayList.ToArray with an element type is needed to get a typed
 			// VirtualServiceComponentData array back rather than object[].
-			VirtualServiceInfo info = new VirtualServiceInfo((VirtualServiceData) this.VirtualService.Clone(), (VirtualServiceComponentData[])vsComps.ToArray(typeof(VirtualServiceComponentData)));
-			return info;
+			return new VirtualServiceInfo((VirtualServiceData) this.VirtualService.Clone(), (VirtualServiceComponentData[])vsComps.ToArray(typeof(VirtualServiceComponentData)));
 		}
 	}
 
@@ -462,9 +461,7 @@ namespace Minonex.WVH
 				quotaList.Add(new Minonex.ResourceManager.QuotaData(quota));
 			}
 			
-			ResellerServiceInfo newInfo = new ResellerServiceInfo((ResellerServiceData) Service.Clone(), (ResellerServiceComponentData[]) resellerServiceComps.ToArray(typeof(ResellerServiceComponentData)),(Minonex.ResourceManager.QuotaData[])quotaList.ToArray(typeof(Minonex.ResourceManager.QuotaData)));
-
-			return newInfo;
+			return new ResellerServiceInfo((ResellerServiceData) Service.Clone(), (ResellerServiceComponentData[]) resellerServiceComps.ToArray(typeof(ResellerServiceComponentData)),(Minonex.ResourceManager.QuotaData[])quotaList.ToArray(typeof(Minonex.ResourceManager.QuotaData)));
 		}
 	}
 

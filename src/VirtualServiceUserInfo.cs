@@ -64,8 +64,7 @@ namespace Minonex.WVH
 			{
 				compList.Add(vscd.Clone());
 			}
-			VirtualServiceUserInfo si = new VirtualServiceUserInfo(vsd, (VirtualServiceComponentUserData[])compList.ToArray(typeof(VirtualServiceComponentUserData)));
-			return si;
+			return new VirtualServiceUserInfo(vsd, (VirtualServiceComponentUserData[])compList.ToArray(typeof(VirtualServiceComponentUserData)));
 		}
 
 		#endregion
